@@ -12,6 +12,11 @@ namespace BeltScale.Operation
             return SQLHelper.ExecuteNonQuery(CommandType.Text, sql, null);
         }
 
+        public int insert_sql(string sql, params OleDbParameter[] parameters)
+        {
+            return SQLHelper.ExecuteNonQuery(CommandType.Text, sql, parameters);
+        }
+
         /// <summary>
         /// Stored scale numbers are one-based: i = 0 writes "1"; a null nowclass becomes an empty
         /// string.

@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace BeltScale
+{
+    public partial class FrmComm : Form
+    {
+    }
+}
