@@ -54,6 +54,7 @@ namespace BeltScale
         private ToolStripMenuItem 流量曲线查询ToolStripMenuItem;
         private ToolStripMenuItem 名称设置ToolStripMenuItem;
         private ToolStripMenuItem 远程校零ToolStripMenuItem;
+        private ToolStripMenuItem 报表设置ToolStripMenuItem;
         private interface_parameters infa_par = new interface_parameters();
         private Select select = new Select();
         private Insert insert = new Insert();
@@ -1314,6 +1315,11 @@ namespace BeltScale
             new FrmInstrumentZero().ShowDialog();
         }
 
+        private void 报表设置ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            new FrmReportSet().Show();
+        }
+
         /// <summary>
         /// Keeps the title and panel centred; the title sits higher when there are more than 8
         /// scales.
@@ -1388,6 +1394,7 @@ namespace BeltScale
             通信设置ToolStripMenuItem = new ToolStripMenuItem();
             清空数据ToolStripMenuItem = new ToolStripMenuItem();
             远程校零ToolStripMenuItem = new ToolStripMenuItem();
+            报表设置ToolStripMenuItem = new ToolStripMenuItem();
             数据查询ToolStripMenuItem = new ToolStripMenuItem();
             时产量查询ToolStripMenuItem = new ToolStripMenuItem();
             班产量查询ToolStripMenuItem = new ToolStripMenuItem();
@@ -1459,7 +1466,7 @@ namespace BeltScale
             // 
             // 参数设置ToolStripMenuItem
             // 
-            参数设置ToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { 名称设置ToolStripMenuItem, 班次设置ToolStripMenuItem, 通信设置ToolStripMenuItem, 清空数据ToolStripMenuItem, 远程校零ToolStripMenuItem });
+            参数设置ToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { 名称设置ToolStripMenuItem, 班次设置ToolStripMenuItem, 通信设置ToolStripMenuItem, 清空数据ToolStripMenuItem, 远程校零ToolStripMenuItem, 报表设置ToolStripMenuItem });
             参数设置ToolStripMenuItem.ForeColor = Color.Black;
             参数设置ToolStripMenuItem.Name = "参数设置ToolStripMenuItem";
             参数设置ToolStripMenuItem.Size = new Size(101, 23);
@@ -1500,6 +1507,13 @@ namespace BeltScale
             远程校零ToolStripMenuItem.Size = new Size(158, 24);
             远程校零ToolStripMenuItem.Text = "远程校零";
             远程校零ToolStripMenuItem.Click += new EventHandler(远程校零ToolStripMenuItem_Click);
+            // 
+            // 报表设置ToolStripMenuItem
+            // 
+            报表设置ToolStripMenuItem.Name = "报表设置ToolStripMenuItem";
+            报表设置ToolStripMenuItem.Size = new Size(158, 24);
+            报表设置ToolStripMenuItem.Text = "报表设置";
+            报表设置ToolStripMenuItem.Click += new EventHandler(报表设置ToolStripMenuItem_Click);
             // 
             // 数据查询ToolStripMenuItem
             // 
