@@ -175,6 +175,7 @@ class CloudHandler(BaseHTTPRequestHandler):
 
 
 def main():
+    server = ThreadingHTTPServer(("127.0.0.1", HTTP_PORT), CloudHandler)  # fails while another copy runs
     links = []
     for path in PORTS:
         links.append(subprocess.Popen(["socat", "pty,raw,echo=0,link=" + path, "pty,raw,echo=0,link=" + path + ".meter"]))
@@ -183,7 +184,6 @@ def main():
             time.sleep(0.05)
     for path, address in PORTS.items():
         threading.Thread(target=serve_meter, args=(path, address), daemon=True).start()
-    server = ThreadingHTTPServer(("127.0.0.1", HTTP_PORT), CloudHandler)
     try:
         server.serve_forever()
     finally:

@@ -10,19 +10,6 @@ namespace BeltScale.Tests
 {
     public class SettingsTests
     {
-        /// <summary>
-        /// Chooses the 参数设置 item as a user would and returns the form it opened.
-        /// </summary>
-        private static T Open<T>(string item) where T : Form
-        {
-            FrmMain main = Ui.Main;
-            return Ui.Run(() =>
-            {
-                ((ToolStripMenuItem)Ui.Field(main, item + "ToolStripMenuItem")).PerformClick();
-                return Application.OpenForms.OfType<T>().Last();
-            });
-        }
-
         private static string[] Save(Form form, string button)
         {
             return Ui.Answer(() => Ui.Find<Button>(form, button).PerformClick());
@@ -36,7 +23,7 @@ namespace BeltScale.Tests
         [Fact]
         public void Shift_saved_in_FrmClasses_is_the_one_Judge_Classes_picks_and_bad_rows_are_refused()
         {
-            FrmClasses form = Open<FrmClasses>("班次设置");
+            FrmClasses form = Ui.Open<FrmClasses>("班次设置");
             DataGridView grid = Ui.Find<DataGridView>(form, "dgv_classes");
             object[][] seeded = Ui.Run(() => grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => c.Value).ToArray()).ToArray());
             Assert.NotEmpty(seeded);
@@ -71,7 +58,7 @@ namespace BeltScale.Tests
         [Fact]
         public void FrmComm_save_changes_the_row_and_Model_Class_comm_and_refuses_a_bad_baud_rate()
         {
-            FrmComm form = Open<FrmComm>("通信设置");
+            FrmComm form = Ui.Open<FrmComm>("通信设置");
             Comm before = Model_Class.comm[2];
             Ui.Run(() => Ui.Find<ComboBox>(form, "cmbscalenumber").SelectedIndex = 2);
             Assert.Equal(before.scale_name, Ui.Run(() => Ui.Find<TextBox>(form, "txt_scale_name").Text));
@@ -99,12 +86,12 @@ namespace BeltScale.Tests
         [Fact]
         public void Report_settings_open_from_the_menu_and_an_untick_survives_a_reopen()
         {
-            FrmReportSet form = Open<FrmReportSet>("报表设置");
+            FrmReportSet form = Ui.Open<FrmReportSet>("报表设置");
             Assert.True(Ui.Run(() => Ui.Find<CheckBox>(form, "cb_d_runtime").Checked));
             Ui.Run(() => Ui.Find<CheckBox>(form, "cb_d_runtime").Checked = false);
             Assert.Equal(new[] { "保存成功" }, Save(form, "btn_save"));
             Ui.Run(form.Close);
-            form = Open<FrmReportSet>("报表设置");
+            form = Ui.Open<FrmReportSet>("报表设置");
             try
             {
                 Assert.False(Ui.Run(() => Ui.Find<CheckBox>(form, "cb_d_runtime").Checked));
@@ -121,7 +108,7 @@ namespace BeltScale.Tests
         [Fact]
         public void FrmSystemSet_saves_the_names_and_refuses_empty_ones()
         {
-            FrmSystemSet form = Open<FrmSystemSet>("名称设置");
+            FrmSystemSet form = Ui.Open<FrmSystemSet>("名称设置");
             string company = Model_Class.company_name;
             TextBox companyBox = Ui.Find<TextBox>(form, "txt_company_name"), systemBox = Ui.Find<TextBox>(form, "txt_system_name");
             Assert.Equal(company, Ui.Run(() => companyBox.Text));

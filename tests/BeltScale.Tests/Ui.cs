@@ -161,6 +161,19 @@ namespace BeltScale.Tests
         }
 
         /// <summary>
+        /// Chooses an item of the monitor's menu, as a user would, and returns the form it opened.
+        /// </summary>
+        public static T Open<T>(string item) where T : Form
+        {
+            FrmMain form = Main;
+            return Run(() =>
+            {
+                ((ToolStripMenuItem)Field(form, item + "ToolStripMenuItem")).PerformClick();
+                return Application.OpenForms.OfType<T>().Last();
+            });
+        }
+
+        /// <summary>
         /// The monitor window of the run, made directly, behind the licence check. It polls only
         /// while a test sets SendFlag to 0; it is never closed, since closing ends the process.
         /// </summary>

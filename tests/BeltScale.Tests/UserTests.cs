@@ -15,18 +15,6 @@ namespace BeltScale.Tests
         }
 
         /// <summary>
-        /// Chooses an item of the monitor's menu and returns the form it opened.
-        /// </summary>
-        static T Open<T>(string item) where T : Form
-        {
-            return Ui.Run(() =>
-            {
-                Item(item).PerformClick();
-                return Application.OpenForms.OfType<T>().Last();
-            });
-        }
-
-        /// <summary>
         /// Fills the named controls (name, text, name, text, ...), presses the button and
         /// answers its messages.
         /// </summary>
@@ -45,7 +33,7 @@ namespace BeltScale.Tests
         /// </summary>
         static string[] Login(string name, string password)
         {
-            FrmLogin form = Open<FrmLogin>("用户登录");
+            FrmLogin form = Ui.Open<FrmLogin>("用户登录");
             string[] messages = Press(form, "btn_login", DialogResult.OK, "txt_user_name", name, "txt_password", password);
             Assert.Equal(messages.Length == 0, form.IsDisposed);
             Ui.Run(() => form.Close());
@@ -108,7 +96,7 @@ namespace BeltScale.Tests
             try
             {
                 Login("admin", "admin");
-                FrmAdmin form = Open<FrmAdmin>("用户管理");
+                FrmAdmin form = Ui.Open<FrmAdmin>("用户管理");
                 Assert.Equal(new[] { "添加成功！" }, Add(form, "czy1", "c1", "操作员"));
                 Assert.Contains("czy1,实名czy1,0", Users(form));
                 Ui.Run(() => form.Close());
@@ -159,7 +147,7 @@ namespace BeltScale.Tests
             try
             {
                 Login("czy3", "old");
-                FrmMima form = Open<FrmMima>("密码修改");
+                FrmMima form = Ui.Open<FrmMima>("密码修改");
                 Assert.Equal(new[] { "密码修改成功！" }, Press(form, "btn_save", DialogResult.OK, "txt_old_password", "old", "txt_new_password", "new", "txt_confirm_password", "new"));
                 Assert.True(form.IsDisposed);
                 Logout();
@@ -178,7 +166,7 @@ namespace BeltScale.Tests
             try
             {
                 Login("admin", "admin");
-                FrmMima form = Open<FrmMima>("密码修改");
+                FrmMima form = Ui.Open<FrmMima>("密码修改");
                 Assert.Equal(new[] { "请输入新密码！" }, Press(form, "btn_save", DialogResult.OK, "txt_old_password", "admin", "txt_new_password", "", "txt_confirm_password", ""));
                 Assert.Equal(new[] { "两次输入的新密码不一致！" }, Press(form, "btn_save", DialogResult.OK, "txt_new_password", "a1", "txt_confirm_password", "a2"));
                 Assert.Equal(new[] { "原密码错误！" }, Press(form, "btn_save", DialogResult.OK, "txt_old_password", "nimda", "txt_confirm_password", "a1"));
