@@ -77,6 +77,11 @@ namespace BeltScale
         private void btn_export_Click(object sender, EventArgs e)
         {
             DataGridViewColumn[] columns = dgv_crop.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).ToArray();
+            if (columns.Length == 0)
+            {
+                MessageBox.Show("没有可导出的数据！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return;
+            }
             Directory.CreateDirectory(Application.StartupPath + "\\报表");
             FileInfo file = new FileInfo(Application.StartupPath + "\\报表\\" + title + DateTime.Now.ToString("yyyy-MM-dd") + ".xlsx");
             file.Delete();

@@ -1270,7 +1270,7 @@ namespace BeltScale
 
         private void 清空数据ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            new FrmDateClear().ShowDialog();
+            using (FrmDateClear form = new FrmDateClear()) form.ShowDialog();
         }
 
         private void 班产量查询ToolStripMenuItem_Click(object sender, EventArgs e)
@@ -1312,7 +1312,7 @@ namespace BeltScale
 
         private void 远程校零ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            new FrmInstrumentZero().ShowDialog();
+            using (FrmInstrumentZero form = new FrmInstrumentZero()) form.ShowDialog();
         }
 
         private void 报表设置ToolStripMenuItem_Click(object sender, EventArgs e)

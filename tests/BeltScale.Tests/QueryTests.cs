@@ -135,6 +135,17 @@ namespace BeltScale.Tests
         }
 
         [Fact]
+        public void Export_before_a_query_says_so_and_writes_no_file()
+        {
+            FrmDayCrop form = Ui.Show<FrmDayCrop>();
+            FileInfo file = new FileInfo(Path.Combine(Application.StartupPath, "报表", "日产量" + DateTime.Now.ToString("yyyy-MM-dd") + ".xlsx"));
+            file.Delete();
+            Assert.Equal(new[] { "没有可导出的数据！" }, Ui.Answer(() => Ui.Find<Button>(form, "btn_export").PerformClick()));
+            file.Refresh();
+            Assert.False(file.Exists);
+        }
+
+        [Fact]
         public void Day_report_sums_the_shifts_of_the_day()
         {
             DateTime day = DateTime.Parse(today);

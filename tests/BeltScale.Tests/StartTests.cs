@@ -18,7 +18,7 @@ namespace BeltScale.Tests
         [Fact]
         public void Start_without_a_stored_code_opens_registration_which_refuses_a_wrong_code()
         {
-            Assert.NotNull(Ui.Root);
+            Ui.Run(() => { });
             MethodInfo main = typeof(FrmMain).Assembly.GetType("BeltScale.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
             Thread thread = new Thread(() => main.Invoke(null, null));
             thread.SetApartmentState(ApartmentState.STA);
@@ -60,7 +60,7 @@ namespace BeltScale.Tests
         [Fact]
         public void Data_layer_binds_parameters_in_order_and_finds_a_now_row_by_date_literal()
         {
-            Assert.NotNull(Ui.Root);
+            Ui.Run(() => { });
             new Insert().insert_tbRealTimeData(9, "早班");
             using (DataTable table = new Select().select_serch_string("select * from tbRealTimeData where nowtime>=#" + DateTime.Now.ToString("yyyy-MM-dd") + "# and scale_number=10"))
             {
