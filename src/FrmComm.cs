@@ -17,12 +17,7 @@ namespace BeltScale
 
         private void FrmComm_Load(object sender, EventArgs e)
         {
-            for (int i = 1; i <= Model_Class.G_Scale_Num; i++)
-            {
-                cmbscalenumber.Items.Add(i);
-            }
-            if (cmbscalenumber.Items.Count > 0)
-                cmbscalenumber.SelectedIndex = 0;
+            Model_Class.Fill_Scale_Number(cmbscalenumber);
         }
         /// <summary>
         /// 显示所选秤的通信设置

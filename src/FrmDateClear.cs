@@ -653,12 +653,7 @@ namespace BeltScale
             // The main or secondary choice applies only to instrument clears, so the group is
             // shown only for the two instrument options.
             gbtype.Visible = false;
-            for (int i = 1; i <= Model_Class.G_Scale_Num; i++)
-            {
-                cmbscalenumber.Items.Add(i);
-            }
-            if (cmbscalenumber.Items.Count > 0)
-                cmbscalenumber.SelectedIndex = 0;
+            Model_Class.Fill_Scale_Number(cmbscalenumber);
         }
         /// <summary>
         /// 关闭时

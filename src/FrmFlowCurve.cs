@@ -20,12 +20,7 @@ namespace BeltScale
 
         private void FrmFlowCurve_Load(object sender, EventArgs e)
         {
-            for (int i = 1; i <= Model_Class.G_Scale_Num; i++)
-            {
-                cmbscalenumber.Items.Add(i);
-            }
-            if (cmbscalenumber.Items.Count > 0)
-                cmbscalenumber.SelectedIndex = 0;
+            Model_Class.Fill_Scale_Number(cmbscalenumber);
         }
         /// <summary>
         /// 查询：读取Write_Log写下的当日文件，一行内为 #HH:mm:ss#,#流量#, 的记录

@@ -38,12 +38,7 @@ namespace BeltScale
             // reads it.
             BeltScale.Model.Model_Class.SendFlag = 1;
             cmbscalenumber.Items.Clear();
-            for (int i = 1; i <= BeltScale.Model.Model_Class.G_Scale_Num; i++)
-            {
-                cmbscalenumber.Items.Add(i);
-            }
-            if (cmbscalenumber.Items.Count > 0)
-                cmbscalenumber.SelectedIndex = 0;
+            BeltScale.Model.Model_Class.Fill_Scale_Number(cmbscalenumber);
             btn_start.Enabled = true;
             btn_stop.Enabled = false;
             groupBox_state.Visible = true;

@@ -41,6 +41,19 @@ namespace BeltScale.Model
 
         public static Comm[] comm = null;
 
+        /// <summary>
+        /// 秤号下拉框：1到G_Scale_Num，选中第一台
+        /// </summary>
+        public static void Fill_Scale_Number(System.Windows.Forms.ComboBox cmb)
+        {
+            for (int i = 1; i <= G_Scale_Num; i++)
+            {
+                cmb.Items.Add(i);
+            }
+            if (cmb.Items.Count > 0)
+                cmb.SelectedIndex = 0;
+        }
+
         public static void Write_Log(string file_path, int scale_number, Object write_content)
         {
             System.IO.FileStream liushu = null;

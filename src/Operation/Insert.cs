@@ -6,14 +6,9 @@ namespace BeltScale.Operation
     class Insert
     {
 
-        public int insert_sql(string sql)
-        {
-
-            return SQLHelper.ExecuteNonQuery(CommandType.Text, sql, null);
-        }
-
         public int insert_sql(string sql, params OleDbParameter[] parameters)
         {
+
             return SQLHelper.ExecuteNonQuery(CommandType.Text, sql, parameters);
         }
 
