@@ -40,15 +40,15 @@ namespace BeltScale
                 return;
             }
 
-            // Scale numbers are 1-based and index comm and rt_data at sceal_number - 1. Text that
-            // is not a number, or is over 255, throws here and lands in the catch below.
-            sceal_number = Convert.ToByte(cmbscalenumber.Text);
-
-            if (DialogResult.Cancel == MessageBox.Show("数据清空后无法恢复，确定要清空数据？", "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Question))
-                return;
             string strSql = "";
             try
             {
+                // Scale numbers are 1-based and index comm and rt_data at sceal_number - 1. Text
+                // that is not a number, or is over 255, throws here and lands in the catch below.
+                sceal_number = Convert.ToByte(cmbscalenumber.Text);
+
+                if (DialogResult.Cancel == MessageBox.Show("数据清空后无法恢复，确定要清空数据？", "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Question))
+                    return;
                 #region 清空数据库数据
                 //清空数据库里的所有数据
                 if (RadioButton1.Checked == true)
@@ -154,7 +154,8 @@ namespace BeltScale
                         { MessageBox.Show("高精度仪表仅能清空主累重！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk); lbl_info.Visible = false; return; }
                         ret = Clear_Meter_Data(sceal_number);
                         if (ret == 255) return;
-
+                        Application.DoEvents();
+                        Thread.Sleep(500);
                         retread = Receive_SumWeight(sceal_number);
                     }
 
@@ -612,6 +613,10 @@ namespace BeltScale
                         WBuffer[5] = Convert.ToByte(0x20 + data + speed);
                     if (rdb_second.Checked == true)
                         WBuffer[5] = Convert.ToByte(0x40 + data + speed);
+                }
+                else
+                {
+                    return 255;
                 }
                 // Reuses the read frame as a function 06 single-register write to the same address
                 // 0x0028. The CRC must be recomputed because bytes 1, 4 and 5 have changed.

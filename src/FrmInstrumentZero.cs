@@ -59,11 +59,10 @@ namespace BeltScale
             else
             {
                 byte ScaleNo = 0;
-                if (cmbscalenumber.Text == "")
+                if (!byte.TryParse(cmbscalenumber.Text, out ScaleNo))
                     MessageBox.Show("请选择或输入秤号！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 else
                 {
-                    ScaleNo = Convert.ToByte(cmbscalenumber.Text);
                     int StartZero = 0;
                     // Scale numbers are 1-based; comm is indexed with ScaleNo - 1. scale_type 3
                     // means a cloud scale, anything else a serial meter.
@@ -224,9 +223,6 @@ namespace BeltScale
             }
             else
             {
-                // A start frame is sent before the cancel frame, and its result is discarded; only
-                // the cancel result decides success.
-                StartZero = Zero_Meter_Data(ScaleNo);
                 StartZero = Close_Zero_Meter_Data(ScaleNo);
             }
 
@@ -360,11 +356,10 @@ namespace BeltScale
             }
             //获取状态
             byte ScaleNo = 0;
-            if (cmbscalenumber.Text == "")
+            if (!byte.TryParse(cmbscalenumber.Text, out ScaleNo))
                 MessageBox.Show("请选择或输入秤号！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
             else
             {
-                ScaleNo = Convert.ToByte(cmbscalenumber.Text);
                 // The button is disabled during the blocking read because HttpGet calls DoEvents,
                 // which could otherwise let a second click start a nested read.
                 btn_refresh.Enabled = false;  //获取时禁用“获取”按钮，防止多次重复点击“获取”按钮
@@ -530,7 +525,10 @@ namespace BeltScale
         {
             // The timer is stopped while polling, since the serial and HTTP calls block the UI
             // thread, and is restarted only while zeroing is still in progress.
+            // The stop button is disabled during the poll too: HttpGet calls DoEvents, and a stop
+            // run inside the poll would be undone when the timer is restarted below.
             timer1.Enabled = false;
+            btn_stop.Enabled = false;
             byte ScaleNo = Convert.ToByte(cmbscalenumber.Text);
             int ZeroStates = 0;
             if (BeltScale.Model.Model_Class.comm[ScaleNo - 1].scale_type == 3)
@@ -577,6 +575,7 @@ namespace BeltScale
             else
             {
                 lbl_status.Text = "校零进行中，请等待";
+                btn_stop.Enabled = true;
                 timer1.Enabled = true;
             }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using BeltScale.Model;
 using BeltScale.Operation;
@@ -67,16 +68,20 @@ namespace BeltScale.Tests
         }
 
         [Theory]
-        [InlineData(1, false)]
-        [InlineData(2, false)]
-        [InlineData(3, false)]
-        [InlineData(1, true)]
-        [InlineData(3, true)]
-        public void Clear_instrument_total_is_read_back_and_logged(int scale, bool secondary)
+        [InlineData(1, false, "RadioButton2")]
+        [InlineData(2, false, "RadioButton2")]
+        [InlineData(3, false, "RadioButton2")]
+        [InlineData(1, true, "RadioButton2")]
+        [InlineData(3, true, "RadioButton2")]
+        [InlineData(1, false, "RadioButton3")]
+        public void Clear_instrument_total_is_read_back_and_logged(int scale, bool secondary, string choice)
         {
-            int logged = Logged(scale, "清空仪表数据成功");
-            Assert.Equal(new[] { "数据清空后无法恢复，确定要清空数据？", "数据清空成功！" }, Clear(scale, "RadioButton2", secondary));
-            Assert.Equal(logged + 1, Logged(scale, "清空仪表数据成功"));
+            string log = choice == "RadioButton2" ? "清空仪表数据成功" : "清空电脑数据成功";
+            int logged = Logged(scale, log);
+            Assert.Equal(new[] { "数据清空后无法恢复，确定要清空数据？", "数据清空成功！" }, Clear(scale, choice, secondary));
+            Assert.Equal(logged + 1, Logged(scale, log));
+            if (choice == "RadioButton3")
+                new Insert().insert_tbRealTimeData(scale - 1, "");
         }
 
         [Fact]
@@ -95,6 +100,8 @@ namespace BeltScale.Tests
                 Assert.Equal(new[] { "数据清空后无法恢复，确定要清空数据？", "未使用仪表仅能清空电脑数据！" }, click());
                 Ui.Run(() => { scale.SelectedIndex = -1; scale.Text = ""; });
                 Assert.Equal(new[] { "请选择或输入秤号！" }, click());
+                Ui.Run(() => scale.Text = "abc");
+                Assert.Equal(new[] { "数据清空失败！" }, click());
             }
             finally
             {
@@ -103,8 +110,14 @@ namespace BeltScale.Tests
             }
         }
 
-        [Fact]
-        public void Clear_whose_read_back_fails_leaves_the_data_in_place()
+        /// <summary>
+        /// A total that is not cleared is read back; a control register reply that fails its CRC
+        /// sends no write.
+        /// </summary>
+        [Theory]
+        [InlineData(false, "清零失败，请重试！")]
+        [InlineData(true, null)]
+        public void Clear_whose_read_back_fails_leaves_the_data_in_place(bool noise, string message)
         {
             Ui.Quiet();
             string port = Model_Class.comm[0].scale_comm;
@@ -112,14 +125,18 @@ namespace BeltScale.Tests
             byte[] value = BitConverter.GetBytes(500.0);
             for (int i = 0; i < 8; i++)
                 total[i ^ 1] = value[i];
-            using (new FakeMeter(FakeMeter.Reply(1, new byte[2]), null, FakeMeter.Reply(1, total)))
+            byte[] control = FakeMeter.Reply(1, new byte[2]);
+            if (noise)
+                control[6] ^= 0xFF;
+            using (FakeMeter meter = new FakeMeter(control, null, FakeMeter.Reply(1, total)))
             {
                 try
                 {
                     Model_Class.comm[0].scale_comm = FakeMeter.Port;
                     int rows = Count("select * from tbRealTimeData where scale_number=1");
-                    Assert.Equal(new[] { "数据清空后无法恢复，确定要清空数据？", "清零失败，请重试！" }, Clear(1, "RadioButton3"));
+                    Assert.Equal(new[] { "数据清空后无法恢复，确定要清空数据？", message }.Where(m => m != null), Clear(1, "RadioButton3"));
                     Assert.Equal(rows, Count("select * from tbRealTimeData where scale_number=1"));
+                    Assert.Equal(noise ? 1 : 3, meter.Requests);
                 }
                 finally
                 {
@@ -155,7 +172,12 @@ namespace BeltScale.Tests
         [Fact]
         public void Zero_is_refused_while_the_belt_is_not_known_to_run()
         {
-            Zero(1, (form, click) => Assert.Equal(new[] { "请确保皮带在运行状态下校零！" }, click("btn_start")));
+            Zero(1, (form, click) =>
+            {
+                Assert.Equal(new[] { "请确保皮带在运行状态下校零！" }, click("btn_start"));
+                Ui.Run(() => Ui.Find<ComboBox>(form, "cmbscalenumber").Text = "abc");
+                Assert.Equal(new[] { "请选择或输入秤号！" }, click("btn_refresh"));
+            });
         }
 
         [Theory]

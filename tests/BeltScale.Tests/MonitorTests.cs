@@ -243,6 +243,7 @@ namespace BeltScale.Tests
         public const string Port = "/tmp/ttyBSfake";
         private readonly Process socat;
         private readonly FileStream meter;
+        public int Requests;
 
         public FakeMeter(params byte[][] replies)
         {
@@ -259,6 +260,7 @@ namespace BeltScale.Tests
                     foreach (byte[] reply in replies)
                     {
                         for (int got = 0; got < 8; got += meter.Read(request, got, 8 - got)) ;
+                        Requests++;
                         if (reply != null)
                             meter.Write(reply, 0, reply.Length);
                     }
