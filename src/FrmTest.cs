@@ -62,10 +62,12 @@ namespace BeltScale
 
         private void button1_Click(object sender, EventArgs e)
         {
-            // The file name uses today's date, not the chosen range. A second run on the same day
-            // opens the existing workbook, and adding a sheet name it already holds makes EPPlus
-            // throw.
-            using (OfficeOpenXml.ExcelPackage excelPackage = new OfficeOpenXml.ExcelPackage(new System.IO.FileInfo(Application.StartupPath + "\\报表\\班产量" + DateTime.Now.ToString("yyyy-MM-dd") + ".xlsx")))
+            // The file name uses today's date, not the chosen range, so a second run on the same
+            // day replaces that day's workbook.
+            System.IO.Directory.CreateDirectory(Application.StartupPath + "\\报表");
+            System.IO.FileInfo file = new System.IO.FileInfo(Application.StartupPath + "\\报表\\班产量" + DateTime.Now.ToString("yyyy-MM-dd") + ".xlsx");
+            file.Delete();
+            using (OfficeOpenXml.ExcelPackage excelPackage = new OfficeOpenXml.ExcelPackage(file))
             {
                 OfficeOpenXml.ExcelWorksheet excelWorksheet = excelPackage.Workbook.Worksheets.Add("班产量");
                 excelWorksheet.Cells.Style.HorizontalAlignment = OfficeOpenXml.Style.ExcelHorizontalAlignment.Center;

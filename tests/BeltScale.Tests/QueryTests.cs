@@ -146,6 +146,19 @@ namespace BeltScale.Tests
         }
 
         [Fact]
+        public void Scratch_export_of_FrmTest_makes_its_folder_and_rewrites_the_day_workbook()
+        {
+            string folder = Path.Combine(Application.StartupPath, "报表");
+            if (Directory.Exists(folder))
+                Directory.Delete(folder, true);
+            FrmTest form = Ui.Show<FrmTest>();
+            Button export = (Button)Ui.Field(form, "button1");
+            Ui.Run(() => { export.PerformClick(); export.PerformClick(); form.Close(); });
+            using (ExcelPackage package = new ExcelPackage(new FileInfo(Path.Combine(folder, "班产量" + DateTime.Now.ToString("yyyy-MM-dd") + ".xlsx"))))
+                Assert.Equal("班产量", package.Workbook.Worksheets.Single().Name);
+        }
+
+        [Fact]
         public void Day_report_sums_the_shifts_of_the_day()
         {
             DateTime day = DateTime.Parse(today);
