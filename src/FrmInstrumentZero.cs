@@ -524,9 +524,9 @@ namespace BeltScale
         private void timer1_Tick(object sender, EventArgs e)
         {
             // The timer is stopped while polling, since the serial and HTTP calls block the UI
-            // thread, and is restarted only while zeroing is still in progress.
-            // The stop button is disabled during the poll too: HttpGet calls DoEvents, and a stop
-            // run inside the poll would be undone when the timer is restarted below.
+            // thread, and is restarted only while zeroing is still in progress. The stop button
+            // is off for the poll too: HttpGet calls DoEvents, and a stop run inside it would be
+            // undone by that restart.
             timer1.Enabled = false;
             btn_stop.Enabled = false;
             byte ScaleNo = Convert.ToByte(cmbscalenumber.Text);
